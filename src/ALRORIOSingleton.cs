@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ALRORIOSingleton<T> : MonoBehaviour where T : MonoBehaviour {
+
+	public static T I;
+
+	void Awake () {
+		I = this as T;
+	}
+}
