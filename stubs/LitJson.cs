@@ -1,0 +1,2 @@
+// Stand-in for LitJson: ModHandler names it and calls none of it.
+namespace LitJson { }
